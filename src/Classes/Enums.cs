@@ -22,7 +22,15 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
         ExternalBrowser = 1,
         SingleCategorySearch = 2,
         AllCategoriesSearch = 3,
-        ActiveX = 4
+        ActiveX = 4,
+        /// <summary>
+        /// The web tab: the same value as InternalBrowser, which Save and Add store.
+        /// </summary>
+        Category = InternalBrowser,
+        /// <summary>
+        /// An entry whose TYPE attribute is missing.
+        /// </summary>
+        Undefined = 5
     }
 
     public enum eFormState
