@@ -540,6 +540,9 @@ namespace Priritia.DesktopSearch.RenbeVio
                     }
                 }
 
+                // Clearing the selection first keeps the removal of the selected node from selecting
+                // (and loading) another one.
+                tabTreeView.SelectedNode = null;
                 tabTreeView.Nodes.Clear();
 
                 TreeNode nodeParent = null;
@@ -2503,14 +2506,14 @@ namespace Priritia.DesktopSearch.RenbeVio
                     // Any failure while loading replaces the project with a new English one,
                     // without a message.
                     m_DesktopSearch = new DesktopSearchConfig();
+                    // The new project must exist before its version is stamped.
+                    m_CurrentLanguage = eBrandingLanguage.English;
+                    m_DesktopSearch.InitializeFromResources(m_CurrentLanguage);
                     XmlAttribute versionAttribute = m_DesktopSearch.Project.ProjectXml.SelectSingleNode("CONFIG").Attributes["VERSION"];
                     if(versionAttribute != null)
                     {
                         versionAttribute.Value = Assembly.GetExecutingAssembly().GetName().Version.ToString().Replace(".", "");
                     }
-
-                    m_CurrentLanguage = eBrandingLanguage.English;
-                    m_DesktopSearch.InitializeFromResources(m_CurrentLanguage);
 
                     UpdateDisplay(false);
                 }

@@ -832,7 +832,9 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
 
             if (node == null)
             {
-                // An update for a node not found anywhere is treated as an addition.
+                // An update for a node not found here is treated as an addition. A node with that
+                // id elsewhere was moved here (dropped into another entry), so it is removed first.
+                this.DeleteNodeById(id, p_Base.OwnerDocument.DocumentElement);
                 p_Base.AppendChild(p_Base.OwnerDocument.ImportNode(p_Updated, true));
             }
             else
@@ -886,6 +888,11 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                     }
                     else if (las.Name == "CATEGORIES")
                     {
+                        // The children were moved here from elsewhere, where they are removed.
+                        foreach (XmlNode cat in las.SelectNodes("CATEGORY"))
+                        {
+                            this.DeleteNodeById(cat.Attributes["ID"].Value, p_Base.OwnerDocument.DocumentElement);
+                        }
                         node.AppendChild(p_Base.OwnerDocument.ImportNode(p_Updated.SelectSingleNode("CATEGORIES"), true));
                     }
                 }

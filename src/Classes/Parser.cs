@@ -159,6 +159,11 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                                     // The parent link is set before the add so the sub-category
                                     // already knows its owner once it joins the list.
                                     TempSubCategory.ParentCategory = Category;
+                                    // The same built-in rule as at the top level.
+                                    if (!TempSubCategory.CategoryId.Contains("CUSTOMWEB_"))
+                                    {
+                                        TempSubCategory.PriritiaCategory = true;
+                                    }
                                     Category.Categories.Add(TempSubCategory, false); //don't fix the order yet since all the subs haven't loaded
                                 }
                             }

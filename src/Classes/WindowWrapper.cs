@@ -4,7 +4,9 @@ using System.Windows.Forms;
 namespace Priritia.DesktopSearch.RenbeVio.Classes
 {
     /// <summary>
-    /// Wraps a window handle as the owner of a message box.
+    /// Wraps a window handle as the owner of a message box. A zero handle, which is what a
+    /// process's MainWindowHandle gives where the platform does not track it, stands for the
+    /// program's first open window.
     /// </summary>
     public class WindowWrapper : IWin32Window
     {
@@ -17,7 +19,14 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
 
         public IntPtr Handle
         {
-            get { return m_Handle; }
+            get
+            {
+                if (m_Handle == IntPtr.Zero && Application.OpenForms.Count > 0)
+                {
+                    return Application.OpenForms[0].Handle;
+                }
+                return m_Handle;
+            }
         }
     }
 }
