@@ -2244,7 +2244,16 @@ namespace Priritia.DesktopSearch.RenbeVio
         {
             // FormatPath with true must end the folder in a separator, because the file name is
             // appended directly.
-            System.Diagnostics.Process.Start(FileUtils.FormatPath(AppDomain.CurrentDomain.BaseDirectory, true) + "Help.chm");
+            string v_HelpFile = FileUtils.FormatPath(AppDomain.CurrentDomain.BaseDirectory, true) + "Help.chm";
+            // Mono cannot open a document itself, so there the desktop's opener is asked to.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                System.Diagnostics.Process.Start("xdg-open", "\"" + v_HelpFile.Replace('\\', '/') + "\"");
+            }
+            else
+            {
+                System.Diagnostics.Process.Start(v_HelpFile);
+            }
         }
 
         private void menuItemExportSpecificLocation_Click(object sender, EventArgs e)

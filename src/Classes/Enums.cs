@@ -18,15 +18,16 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
 
     public enum eCategoryType
     {
+        /// <summary>
+        /// The web tab: the same value as InternalBrowser, which Save and Add store. Declared
+        /// first, so that the name written for the value (TYPE) stays InternalBrowser.
+        /// </summary>
+        Category = InternalBrowser,
         InternalBrowser = 0,
         ExternalBrowser = 1,
         SingleCategorySearch = 2,
         AllCategoriesSearch = 3,
         ActiveX = 4,
-        /// <summary>
-        /// The web tab: the same value as InternalBrowser, which Save and Add store.
-        /// </summary>
-        Category = InternalBrowser,
         /// <summary>
         /// An entry whose TYPE attribute is missing.
         /// </summary>

@@ -26,7 +26,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Controls
 
         protected override void OnDrawItem(DrawListViewItemEventArgs e)
         {
-            Rectangle v_Bounds = new Rectangle(0, e.Bounds.Top, ClientSize.Width, e.Bounds.Height);
+            Rectangle v_Bounds = e.Bounds;
             using (Brush v_Background = new SolidBrush(e.Item.Selected ? m_BackgroundSelectionColor : BackColor))
             {
                 e.Graphics.FillRectangle(v_Background, v_Bounds);

@@ -275,12 +275,26 @@ namespace Priritia.DesktopSearch.RenbeVio.Tests
         }
 
         [Fact]
-        public void Help_ContentsFileShipsAndAboutOpens()
+        public void Help_ContentsOpensTheHelpFileAndAboutOpens()
         {
-            byte[] v_Help = File.ReadAllBytes(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Help.chm"));
-            Assert.Equal("ITSF", System.Text.Encoding.ASCII.GetString(v_Help, 0, 4));
+            // The desktop's opener is stood in for by a script that notes the file it is given.
+            string v_Folder = Ui.TempFolder(), v_Opened = Path.Combine(v_Folder, "opened");
+            File.WriteAllText(Path.Combine(v_Folder, "xdg-open"), "#!/bin/sh\nprintf %s \"$1\" > " + v_Opened + "\n");
+            Process.Start("chmod", "+x " + Path.Combine(v_Folder, "xdg-open")).WaitForExit();
+            string v_Path = System.Environment.GetEnvironmentVariable("PATH");
+            System.Environment.SetEnvironmentVariable("PATH", v_Folder + ":" + v_Path);
             using (MainForm v_Form = Ui.Start())
             {
+                Ui.Click(v_Form, "menuItemHelpContents");
+                for (int i = 0; i < 50 && !File.Exists(v_Opened); i++)
+                {
+                    Thread.Sleep(100);
+                }
+                System.Environment.SetEnvironmentVariable("PATH", v_Path);
+                string v_Help = File.ReadAllText(v_Opened).Replace("//", "/");
+                Assert.Equal(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Help.chm"), v_Help);
+                Assert.StartsWith("ITSF", File.ReadAllText(v_Help));
+
                 Assert.Equal(new[] { "RenbeVio" }, Ui.Answer(DialogResult.OK, () => Ui.Click(v_Form, "menuItemAbout")));
             }
         }

@@ -113,6 +113,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Tests
             v_Added.ToolbarImage.ImagePath = v_Image;
             v_Config.Categories.Add(v_Added, true);
             v_Config.SetCategoryAdded(v_Added);
+            v_Config.SetCategoryUpdated(v_Config.GetCategoryById("WEB"));
 
             Assert.True(v_Config.Export(v_Output));
             string v_Text = File.ReadAllText(Path.Combine(v_Output, "UIConfig.xml"));
@@ -120,6 +121,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Tests
             Assert.Contains("<CAPTION>Caf&#0233;</CAPTION>", v_Text);
             Assert.Contains("VALUE=\"https://example.com/&#0233;\"", v_Text);
             Assert.DoesNotContain("ACTION", v_Text);
+            Assert.Contains("<CATEGORY ID=\"WEB\" TYPE=\"InternalBrowser\">", v_Text);
             Assert.Contains("<CUSTOMCONFIGCACHEFILENAME VALUE=\"cafe.png\" />", v_Text);
             Assert.True(File.Exists(Path.Combine(v_Output, "cafe.png")));
         }
