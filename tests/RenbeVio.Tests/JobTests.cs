@@ -26,7 +26,13 @@ namespace Priritia.DesktopSearch.RenbeVio.Tests
                 Assert.Equal(new[] { "Everything", "Files", "Email", "Web", "News", "Shopping" }, Ui.Toolbar(v_Form));
                 Assert.IsType<ToolStripDropDownButton>(Ui.Get<ToolStrip>(v_Form, "mainToolbar").Items[5]);
                 Assert.Equal(new[] { "Web", "News", "Shopping" }, Ui.Rows(v_Form, "listViewDeskbar"));
-                Assert.True(Ui.Get<ImageList>(v_Form, "deskbarImages").Images.ContainsKey("NEWS"));
+                // A row is drawn with its icon (the placeholder's colour), a selected one on the form's colour.
+                ListView v_Deskbar = Ui.Get<ListView>(v_Form, "listViewDeskbar");
+                v_Deskbar.Items[1].Selected = true;
+                Bitmap v_Drawn = new Bitmap(200, 16);
+                Ui.Call(v_Deskbar, "OnDrawItem", new DrawListViewItemEventArgs(Graphics.FromImage(v_Drawn), v_Deskbar.Items[1], new Rectangle(0, 0, 200, 16), 1, ListViewItemStates.Selected));
+                Assert.Equal(Color.FromArgb(176, 196, 222).ToArgb(), v_Drawn.GetPixel(8, 8).ToArgb());
+                Assert.Equal(SystemColors.Control.ToArgb(), v_Drawn.GetPixel(190, 1).ToArgb());
                 Assert.Equal("Web", Ui.Get<ComboBox>(v_Form, "cbDefaultCategory").Text);
             }
         }

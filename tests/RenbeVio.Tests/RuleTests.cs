@@ -138,14 +138,11 @@ namespace Priritia.DesktopSearch.RenbeVio.Tests
                 Ui.Type(v_Form, "txtHomeURL", "https://maps.example.com/");
                 Assert.True(Ui.Enabled(v_Form, "btnAdd"));
 
-                Ui.Click(v_Form, "lnkNewGroup");
-                Ui.Type(v_Form, "txtName", "Travel");
-                Ui.Type(v_Form, "txtToolbarImage", "travel.ico");
-                Assert.True(Ui.Enabled(v_Form, "btnAdd"));
-                Ui.Click(v_Form, "btnAdd");
-
                 // A group loaded with no URLs is not a change.
-                Ui.Select(v_Form, "Web");
+                string v_Project = Path.Combine(Ui.TempFolder(), "group.xml");
+                File.WriteAllText(v_Project, "<CONFIG LANGUAGE='English'><CATEGORIES><CATEGORY ID='CUSTOMWEB_1' ACTION='ADDED' TYPE='ExternalBrowser'>"
+                    + "<CAPTION>Travel</CAPTION><STREAM NAME='ICON'><BRANDINGNAME VALUE='web.ico'/></STREAM></CATEGORY></CATEGORIES></CONFIG>");
+                Ui.Call(v_Form, "OpenProject", v_Project);
                 Ui.Select(v_Form, "Travel");
                 Assert.False(Ui.Enabled(v_Form, "btnSave"));
                 Assert.False(Ui.Enabled(v_Form, "btnCancel"));
