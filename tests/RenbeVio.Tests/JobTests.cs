@@ -324,10 +324,8 @@ namespace Priritia.DesktopSearch.RenbeVio.Tests
         {
             string v_Folder = Ui.TempFolder();
             string v_Project = Path.Combine(v_Folder, "project.xml");
-            new DesktopSearchConfig().InitializeFromResources(eBrandingLanguage.English);
             using (MainForm v_Form = Ui.Start())
             {
-                Ui.Set(v_Form, "m_CurrentProjectPath", v_Project);
                 Ui.Call(v_Form, "SaveProjectInfo", v_Project);
                 Ui.Call(v_Form, "OpenProject", v_Project);
             }
