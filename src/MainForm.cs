@@ -633,7 +633,11 @@ namespace Priritia.DesktopSearch.RenbeVio
                     int toolbarWidth = -1;
                     int toolbarHeight = 61;
                     Font font = mainToolbar.Font;
-                    SizeF textSize = DrawingHelpers.MeasureText(this.CreateGraphics(), category.Caption, font);
+                    SizeF textSize;
+                    using (Graphics graphics = this.CreateGraphics())
+                    {
+                        textSize = DrawingHelpers.MeasureText(graphics, category.Caption, font);
+                    }
 
                     // Width is the measured caption plus a margin, at least 40px. Example: a 15px
                     // caption gives 40, and a 60px caption gives 60 + 18 = 78.
@@ -1885,7 +1889,8 @@ namespace Priritia.DesktopSearch.RenbeVio
             // permits one.
             m_DragOverState = null;
 
-            if (nodeOver != null && nodeMoving != null)
+            // An unsaved placeholder node has no category behind it, so it is never dropped.
+            if (nodeOver != null && nodeMoving != null && m_DesktopSearch.GetCategoryById(nodeMoving.Tag.ToString()) != null)
             {
                 if (nodeMoving != nodeOver)
                 {
@@ -1899,7 +1904,10 @@ namespace Priritia.DesktopSearch.RenbeVio
                             // The whole form is repainted first so the indicator from the previous
                             // target is erased.
                             this.Refresh();
-                            DrawingHelpers.DrawTopLineWithArrows(tabTreeView.CreateGraphics(), nodeOver);
+                            using (Graphics graphics = tabTreeView.CreateGraphics())
+                            {
+                                DrawingHelpers.DrawTopLineWithArrows(graphics, nodeOver);
+                            }
                             m_DragOverState = DRAG_DROP_MOVE;
                         }
                     }
@@ -1925,7 +1933,10 @@ namespace Priritia.DesktopSearch.RenbeVio
                                     else
                                     {
                                         this.Refresh();
-                                        DrawingHelpers.DrawAddToFolderArrow(tabTreeView.CreateGraphics(), nodeOver.Bounds);
+                                        using (Graphics graphics = tabTreeView.CreateGraphics())
+                                        {
+                                            DrawingHelpers.DrawAddToFolderArrow(graphics, nodeOver.Bounds);
+                                        }
                                         m_DragOverState = DRAG_DROP_ADD;
                                     }
 
@@ -2306,6 +2317,10 @@ namespace Priritia.DesktopSearch.RenbeVio
                 }
                 finally
                 {
+                    if (localKey != null)
+                    {
+                        localKey.Close();
+                    }
                     localKey = null;
                 }
 
@@ -2512,8 +2527,18 @@ namespace Priritia.DesktopSearch.RenbeVio
                 }
                 catch
                 {
-                    // Any failure while loading replaces the project with a new English one,
-                    // without a message.
+                    // Any failure while loading is reported and replaces the project with a new
+                    // English one, which has no file yet, so the next Save goes through Save As.
+                    MessageBox.Show(
+                        new WindowWrapper(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle),
+                        m_ResourceManager.GetString("ErrorOpenProject"),
+                        m_ResourceManager.GetString("ErrorFormTitle"),
+                        MessageBoxButtons.OK,
+                        MessageBoxIcon.Error);
+                    m_CurrentProjectPath = null;
+                    m_CurrentProjectName = m_ResourceManager.GetString("ApplicationTitleDefaultProjetName");
+                    Text = string.Format(m_ResourceManager.GetString("ApplicationProjectTitle"), m_CurrentProjectName);
+                    m_CurrentProjectModified = false;
                     m_DesktopSearch = new DesktopSearchConfig();
                     // The new project must exist before its version is stamped.
                     m_CurrentLanguage = eBrandingLanguage.English;
@@ -2594,8 +2619,14 @@ namespace Priritia.DesktopSearch.RenbeVio
                     catch
                     {
                         // After a failure the path is cleared so the next Save asks again. The
-                        // modified flag stays set.
+                        // modified flag stays set, and the failure is reported.
                         this.m_CurrentProjectPath = null;
+                        MessageBox.Show(
+                            new WindowWrapper(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle),
+                            m_ResourceManager.GetString("ErrorSaveProject"),
+                            m_ResourceManager.GetString("ErrorFormTitle"),
+                            MessageBoxButtons.OK,
+                            MessageBoxIcon.Error);
                     }
                 }
             }

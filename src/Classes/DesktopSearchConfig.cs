@@ -351,6 +351,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                                 {
                                     image = icon.ToBitmap();
                                 }
+                                icon.Dispose();
                             }
                             else
                             {
@@ -390,7 +391,10 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                 image = (BrandingResources.PictureNotAvailable).ToBitmap();
             }
 
-            return ResizeImage(image, p_Size);
+            // The loaded image is released once resized, so its file and handles are freed.
+            Image resized = ResizeImage(image, p_Size);
+            image.Dispose();
+            return resized;
 		}
 
         /// <summary>
@@ -686,6 +690,11 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                         sourceConfig.Attributes.Append(a);
                     }
                 }
+            }
+            else
+            {
+                // A change log without a CATEGORIES list changes nothing.
+                return p_SourceXml;
             }
 
             // Entries are applied in document order, so a later entry for the same ID acts on the

@@ -29,6 +29,11 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                 float v_Right = v_RectF.Right;
                 v_Size = v_RectF.Size;
             }
+            foreach (Region v_Region in v_Regions)
+            {
+                v_Region.Dispose();
+            }
+            v_StringFormat.Dispose();
             return v_Size;
         }
 
@@ -62,7 +67,10 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             p_Graphics.FillPolygon(System.Drawing.Brushes.Black, v_LeftArrow);
             p_Graphics.FillPolygon(System.Drawing.Brushes.Black, v_RightArrow);
 
-            p_Graphics.DrawLine(new Pen(Color.Black, 2), new Point(v_LeftBound, p_NodeOver.Bounds.Top), new Point(v_RightBound, p_NodeOver.Bounds.Top));
+            using (Pen v_Pen = new Pen(Color.Black, 2))
+            {
+                p_Graphics.DrawLine(v_Pen, new Point(v_LeftBound, p_NodeOver.Bounds.Top), new Point(v_RightBound, p_NodeOver.Bounds.Top));
+            }
        }
 
         /// <summary>
@@ -98,7 +106,10 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             p_Graphics.FillPolygon(System.Drawing.Brushes.Black, v_LeftArrow);
             p_Graphics.FillPolygon(System.Drawing.Brushes.Black, v_RightArrow);
 
-            p_Graphics.DrawLine(new Pen(Color.Black, 2), new Point(v_LeftBound, NodeOver.Bounds.Bottom), new Point(v_RightBound, NodeOver.Bounds.Bottom));      
+            using (Pen v_Pen = new Pen(Color.Black, 2))
+            {
+                p_Graphics.DrawLine(v_Pen, new Point(v_LeftBound, NodeOver.Bounds.Bottom), new Point(v_RightBound, NodeOver.Bounds.Bottom));
+            }
        }
 
         /// <summary>
@@ -132,12 +143,18 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             // With width 50 the border spans x 1 to 51 and the fill spans x 2 to 51.
             Rectangle v_RectFill = new Rectangle(2, 2, p_Width - 1, p_Height - 1);
             GraphicsPath v_Border = RoundedRectangle(v_RectBorder, 5, RectangleCorners.All);
-            p_Graphics.DrawPath(new Pen(p_BorderColoer, 1), v_Border);
+            using (Pen v_Pen = new Pen(p_BorderColoer, 1))
+            {
+                p_Graphics.DrawPath(v_Pen, v_Border);
+            }
+            v_Border.Dispose();
             v_Border = RoundedRectangle(v_RectFill, 5, RectangleCorners.All);
 
             //fill it
             SolidBrush v_Brush = new SolidBrush(p_FillColor);
             p_Graphics.FillPath(v_Brush, v_Border);
+            v_Brush.Dispose();
+            v_Border.Dispose();
         }
         /// <summary>
         /// Builds a closed path around the rectangle; each corner flagged in the mask becomes a

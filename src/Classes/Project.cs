@@ -93,6 +93,12 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
         public XmlNode GetCategoriesNode(string p_NodeId)
         {
             XmlNode v_CategoriesNode = m_Project.SelectSingleNode("/CONFIG/CATEGORIES");
+
+            // A change log opened without a CATEGORIES list gets the empty one a new project has.
+            if (v_CategoriesNode == null)
+            {
+                v_CategoriesNode = m_Project.SelectSingleNode("CONFIG").AppendChild(m_Project.CreateNode(XmlNodeType.Element, "CATEGORIES", ""));
+            }
             
             if (!string.IsNullOrEmpty(p_NodeId))
             {
@@ -249,9 +255,14 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             }
             else
             {
-                // When the parent node is not in the project, the new node is never attached, so
-                // the category is dropped from the document.
+                // A parent not yet in the project gets an UPDATED stub at the root, as SetOrder
+                // gives one, so the category is always attached.
                 XmlNode v_ParentCategoryNode = FindCategoryNodeById(p_Category.ParentCategory.CategoryId, GetCategoriesNode(null));
+                if (v_ParentCategoryNode == null)
+                {
+                    v_ParentCategoryNode = CreateCategoryInNode(v_CategoriesNode, p_Category.ParentCategory, "UPDATED");
+                    v_CategoriesNode.AppendChild(v_ParentCategoryNode);
+                }
                 if (v_ParentCategoryNode != null)
                 {
                     XmlNode v_ParentCategories = v_ParentCategoryNode.SelectSingleNode("CATEGORIES");
@@ -295,10 +306,8 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             XmlNode v_CurrentParentNode = null;
             if (!string.IsNullOrEmpty(v_ParentId))
             {
-                // Only a direct child of the root is looked up; a deeper parent is not found here
-                // and gets a new stub at the root. The id is put straight into the XPath, so an id
-                // containing a quote breaks the query.
-                v_CurrentParentNode = v_TabsNode.SelectSingleNode(string.Format("CATEGORY[@ID='{0}']", v_ParentId));
+                // The parent is looked up at any depth, as FindCategoryNodeById does elsewhere.
+                v_CurrentParentNode = FindCategoryNodeById(v_ParentId, v_TabsNode);
 
                 // If the parent node is null, create a new node, otherwise all of its children will end in the tabs node
                 if (v_CurrentParentNode == null)
@@ -495,8 +504,13 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                     if (v_CategoryNode == null)
                     {
                         v_CategoryNode = CreateCategoryInNode(v_ParentNode, p_Category, "DELETED");
-                        // When the parent is the root CATEGORIES itself, this looks for a nested
-                        // CATEGORIES inside the root and creates one when absent.
+                        // The root CATEGORIES takes the stub itself; a parent category files it in
+                        // its own CATEGORIES, created when absent.
+                        if (v_ParentNode.Name == "CATEGORIES")
+                        {
+                            v_ParentNode.AppendChild(v_CategoryNode);
+                            return;
+                        }
                         if (v_ParentNode.SelectSingleNode("CATEGORIES") == null)
                         {
                             XmlNode v_CategoriesNode = v_ParentNode.OwnerDocument.CreateElement("CATEGORIES");

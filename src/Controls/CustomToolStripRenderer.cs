@@ -33,9 +33,11 @@ namespace Priritia.DesktopSearch.RenbeVio.Controls
                     // White middle between the caps: from x 3 with width Width - 7, so a 40-pixel
                     // item is filled from x 3 to 36.
                     e.Graphics.FillRectangle(Brushes.White, new Rectangle(new Point(3, 0), new Size(e.Item.Width - 7, e.Item.Height)));
-                    Pen v_Pen = new Pen(Color.FromArgb(255,204,0));
-                    // Coloured accent line along the top edge, from x 3 to Width - 3.
-                    e.Graphics.DrawLine(v_Pen,new Point(3, 0),new Point(e.Item.Width - 3, 0));
+                    using (Pen v_Pen = new Pen(Color.FromArgb(255,204,0)))
+                    {
+                        // Coloured accent line along the top edge, from x 3 to Width - 3.
+                        e.Graphics.DrawLine(v_Pen,new Point(3, 0),new Point(e.Item.Width - 3, 0));
+                    }
                 }
             }
         }
@@ -52,8 +54,10 @@ namespace Priritia.DesktopSearch.RenbeVio.Controls
                     e.Graphics.DrawImage(BrandingResources.SelectedItemBackgroundLeft, new Point(0, 0));
                     e.Graphics.DrawImage(BrandingResources.SelectedItemBackgroundRight, new Point(e.Item.Width - 4, 0));
                     e.Graphics.FillRectangle(Brushes.White, new Rectangle(new Point(3, 0), new Size(e.Item.Width - 7, e.Item.Height)));
-                    Pen v_Pen = new Pen(Color.FromArgb(255, 204, 0));
-                    e.Graphics.DrawLine(v_Pen, new Point(3, 0), new Point(e.Item.Width - 3, 0));
+                    using (Pen v_Pen = new Pen(Color.FromArgb(255, 204, 0)))
+                    {
+                        e.Graphics.DrawLine(v_Pen, new Point(3, 0), new Point(e.Item.Width - 3, 0));
+                    }
                 }
             }
         }

@@ -211,6 +211,13 @@ namespace Priritia.DesktopSearch.RenbeVio.Tests
 
                 Ui.Drop(v_Form, "News", "Shopping", "move");
                 Assert.Equal(new[] { "Web", "Shopping", "News" }, Ui.Tree(v_Form));
+
+                // A new tab not added yet is dropped nowhere.
+                Ui.Click(v_Form, "lnkNewTab");
+                TreeView v_Tree = Ui.Get<TreeView>(v_Form, "tabTreeView");
+                Cursor.Position = v_Tree.PointToScreen(Ui.Node(v_Form, "Web").Bounds.Location + new Size(2, 2));
+                Ui.Call(v_Form, "tabTreeView_DragOver", v_Tree, new DragEventArgs(new DataObject(Ui.Node(v_Form, "New tab")), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+                Assert.Null(Ui.Get<string>(v_Form, "m_DragOverState"));
             }
         }
 

@@ -102,6 +102,31 @@ namespace Priritia.DesktopSearch.RenbeVio.Tests
         }
 
         [Fact]
+        public void ChangeLog_FilesEachEntryUnderItsParent()
+        {
+            Project v_Project = new Project(eProjectSourceLocation.FromDefaultConfig, eBrandingLanguage.English);
+            XmlDocument v_Log = v_Project.ProjectXml;
+
+            // A default entry deleted before the log holds it is recorded at the root.
+            v_Project.RemoveCategory(new Category { CategoryId = "NEWS", PriritiaCategory = true });
+            Assert.NotNull(v_Log.SelectSingleNode("/CONFIG/CATEGORIES/CATEGORY[@ID='NEWS'][@ACTION='DELETED']"));
+
+            // A tab moved into an entry that the log does not hold yet goes into a stub of it.
+            Category v_Tab = new Category { CategoryId = "CUSTOMWEB_1", Caption = "Maps" };
+            v_Project.UpdateCustomCategory(v_Tab, true);
+            v_Tab.ParentCategory = new Category { CategoryId = "SHOPPING" };
+            v_Project.UpdateCustomCategory(v_Tab, false);
+            Assert.NotNull(v_Log.SelectSingleNode("/CONFIG/CATEGORIES/CATEGORY[@ID='SHOPPING']/CATEGORIES/CATEGORY[@ID='CUSTOMWEB_1']"));
+
+            // The order of a nested entry's children is written under that entry, not under a new stub.
+            Category v_Child = new Category { CategoryId = "CUSTOMWEB_2", Caption = "Roads", ParentCategory = v_Tab };
+            v_Tab.Categories.Add(v_Child, true);
+            v_Project.UpdateCustomCategory(v_Child, true);
+            v_Project.SetOrder(v_Tab.Categories, eLocation.Deskbar);
+            Assert.Equal(1, v_Log.SelectNodes("//CATEGORY[@ID='CUSTOMWEB_1']").Count);
+        }
+
+        [Fact]
         public void Export_EncodesTextDropsMarkersAndCopiesIcons()
         {
             string v_Folder = Ui.TempFolder(), v_Output = Ui.TempFolder();
@@ -160,11 +185,14 @@ namespace Priritia.DesktopSearch.RenbeVio.Tests
         public void Open_AsksForAnotherVersionAndSurvivesABrokenFile()
         {
             string v_Folder = Ui.TempFolder();
-            string v_Older = Path.Combine(v_Folder, "older.xml"), v_Broken = Path.Combine(v_Folder, "broken.xml");
+            string v_Older = Path.Combine(v_Folder, "older.xml"), v_Bare = Path.Combine(v_Folder, "bare.xml"), v_Broken = Path.Combine(v_Folder, "broken.xml");
             XmlDocument v_Project = Config(eBrandingLanguage.French).SaveProject();
             v_Project.DocumentElement.SetAttribute("VERSION", "1");
             v_Project.Save(v_Older);
-            File.WriteAllText(v_Broken, "<CONFIG LANGUAGE='French' />");
+            v_Project = Config(eBrandingLanguage.French).SaveProject();
+            v_Project.DocumentElement.RemoveChild(v_Project.SelectSingleNode("/CONFIG/CATEGORIES"));
+            v_Project.Save(v_Bare);
+            File.WriteAllText(v_Broken, "not a project");
             using (MainForm v_Form = Ui.Start())
             {
                 Assert.Equal(new[] { "Warning" }, Ui.Answer(DialogResult.No, () => Ui.Call(v_Form, "OpenProject", v_Older)));
@@ -172,8 +200,15 @@ namespace Priritia.DesktopSearch.RenbeVio.Tests
                 Ui.Answer(DialogResult.Yes, () => Ui.Call(v_Form, "OpenProject", v_Older));
                 Assert.Equal(new[] { "Web", "Actualités", "Achats" }, Ui.Tree(v_Form));
 
-                Ui.Call(v_Form, "OpenProject", v_Broken);
+                // A broken file is reported, and the new project that replaces it has no file to save over.
+                Assert.Equal(new[] { "Error" }, Ui.Answer(DialogResult.OK, () => Ui.Call(v_Form, "OpenProject", v_Broken)));
                 Assert.Equal(new[] { "Web", "News", "Shopping" }, Ui.Tree(v_Form));
+                Assert.Null(Ui.Get<string>(v_Form, "m_CurrentProjectPath"));
+                Assert.Equal("New project - Customization Kit", v_Form.Text);
+
+                // A project that lists no change opens as its language's layout.
+                Assert.Empty(Ui.Answer(DialogResult.OK, () => Ui.Call(v_Form, "OpenProject", v_Bare)));
+                Assert.Equal(new[] { "Web", "Actualités", "Achats" }, Ui.Tree(v_Form));
             }
         }
 
