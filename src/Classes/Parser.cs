@@ -22,11 +22,11 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
 
             // Expects the file to have a CONFIG root with a CATEGORIES child; without it
             // CategoriesNode is null and reading its attributes throws.
-            XmlNode CategoriesNode = p_Document.SelectSingleNode(string.Format("/{0}/{1}", "CONFIG", "CATEGORIES"));
+            XmlNode CategoriesNode = p_Document.SelectSingleNode(string.Format("/{0}/{1}", Constants.NodeConfig, Constants.NodeCategories));
                         
-            if (CategoriesNode.Attributes["DEFAULT"] != null)
+            if (CategoriesNode.Attributes[Constants.AttributeDefault] != null)
             {
-                Categories.Default = CategoriesNode.Attributes["DEFAULT"].Value;
+                Categories.Default = CategoriesNode.Attributes[Constants.AttributeDefault].Value;
             }
             else
             {
@@ -38,13 +38,13 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             {
                 switch (Node.Name.ToUpper())
                 {
-                    case "CATEGORY":
+                    case Constants.NodeCategory:
                         Category MyCategory = this.ParseCategory(Node);
                         if (MyCategory != null)
                         {
                             // Any category whose id lacks "CUSTOMWEB_" anywhere in it is treated
                             // as a built-in one, even if it was not marked UPDATED.
-                            if (!MyCategory.CategoryId.Contains("CUSTOMWEB_"))
+                            if (!MyCategory.CategoryId.Contains(Constants.CustomWebCategoryPrefix))
                             {
                                 MyCategory.PriritiaCategory = true;
                             }
@@ -70,9 +70,9 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             Category Category = new Category();
             int TempInt = -1;
 
-            if (p_CategoryNode.Attributes["ID"] != null)
+            if (p_CategoryNode.Attributes[Constants.AttributeId] != null)
             {
-                Category.CategoryId = p_CategoryNode.Attributes["ID"].Value;
+                Category.CategoryId = p_CategoryNode.Attributes[Constants.AttributeId].Value;
             }
             else
             {
@@ -82,9 +82,9 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             
             // A TYPE that names no eCategoryType member falls back to ExternalBrowser instead of
             // failing; a missing TYPE leaves the default value.
-            if (p_CategoryNode.Attributes["TYPE"] != null)
+            if (p_CategoryNode.Attributes[Constants.AttributeType] != null)
             {
-                string TempString = p_CategoryNode.Attributes["TYPE"].Value;
+                string TempString = p_CategoryNode.Attributes[Constants.AttributeType].Value;
                 if (Enum.IsDefined(typeof(eCategoryType), TempString))
                 {
                     Category.CategoryType = (eCategoryType)Enum.Parse(typeof(eCategoryType), TempString);
@@ -96,15 +96,15 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
 
             }
 
-            if (p_CategoryNode.Attributes["ACTION"] != null)
+            if (p_CategoryNode.Attributes[Constants.AttributeAction] != null)
             {
                 // UPDATED marks a built-in category; DELETED discards the node and its
                 // sub-categories entirely; other values are ignored.
-                if (p_CategoryNode.Attributes["ACTION"].Value == "UPDATED")
+                if (p_CategoryNode.Attributes[Constants.AttributeAction].Value == Constants.ActionUpdated)
                 {
                     Category.PriritiaCategory = true;
                 }
-                else if (p_CategoryNode.Attributes["ACTION"].Value == "DELETED")
+                else if (p_CategoryNode.Attributes[Constants.AttributeAction].Value == Constants.ActionDeleted)
                 {
                     return null;
                 }
@@ -114,24 +114,24 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             {
                 switch (Node.Name.ToUpper())
                 {
-                    case "CAPTION":
+                    case Constants.NodeCaption:
                         Category.Caption = Node.InnerText;
                         break;
-                    case "PARAM":
+                    case Constants.NodeParam:
                         // A PARAM without NAME throws here, and one without VALUE throws on the
                         // matching branch; names are compared case-insensitively.
-                        if (Node.Attributes["NAME"].Value.ToUpper() == "EMPTYSEARCHURL")
+                        if (Node.Attributes[Constants.AttributeName].Value.ToUpper() == Constants.AttributeEmptySearchUrl)
                         {
-                            Category.HomeUrl = Node.Attributes["VALUE"].Value;
+                            Category.HomeUrl = Node.Attributes[Constants.AttributeValue].Value;
                         }
-                        else if (Node.Attributes["NAME"].Value.ToUpper() == "SEARCHURL")
+                        else if (Node.Attributes[Constants.AttributeName].Value.ToUpper() == Constants.AttributeSearchUrl)
                         {
-                            Category.QueryUrl = Node.Attributes["VALUE"].Value;
+                            Category.QueryUrl = Node.Attributes[Constants.AttributeValue].Value;
                         }
                         break;
-                    case "STREAM":
-                        if (Node.Attributes["NAME"] != null &&
-                            Node.Attributes["NAME"].Value.ToUpper() == "ICON")
+                    case Constants.NodeStream:
+                        if (Node.Attributes[Constants.AttributeName] != null &&
+                            Node.Attributes[Constants.AttributeName].Value.ToUpper() == Constants.ValueIcon)
                         {
                             //parse the icon path
                             Category.ToolbarImage = this.ParseIcon(Node);
@@ -139,10 +139,10 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                         break;
                     // Sub-categories are parsed with the same rules, so DELETED ones vanish and
                     // nesting can go to any depth.
-                    case "CATEGORIES": //Sub-Categories
-                        if (Node.Attributes["DEFAULT"] != null)
+                    case Constants.NodeCategories: //Sub-Categories
+                        if (Node.Attributes[Constants.AttributeDefault] != null)
                         {
-                            Category.Categories.Default = Node.Attributes["DEFAULT"].Value;
+                            Category.Categories.Default = Node.Attributes[Constants.AttributeDefault].Value;
                         }
                         else
                         {
@@ -151,7 +151,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
 
                         foreach (XmlNode CategoryNode in Node.ChildNodes)
                         {
-                            if (CategoryNode.Name.ToUpper() == "CATEGORY")
+                            if (CategoryNode.Name.ToUpper() == Constants.NodeCategory)
                             {
                                 Category TempSubCategory = this.ParseCategory(CategoryNode);
                                 if (TempSubCategory != null)
@@ -160,7 +160,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                                     // already knows its owner once it joins the list.
                                     TempSubCategory.ParentCategory = Category;
                                     // The same built-in rule as at the top level.
-                                    if (!TempSubCategory.CategoryId.Contains("CUSTOMWEB_"))
+                                    if (!TempSubCategory.CategoryId.Contains(Constants.CustomWebCategoryPrefix))
                                     {
                                         TempSubCategory.PriritiaCategory = true;
                                     }
@@ -171,11 +171,11 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
 
                         Category.Categories.FixBrokenOrders();
                         break;
-                    case "UILOCATION":
+                    case Constants.NodeUILocation:
                         // Both flags are set from one element, so a location naming neither hides
                         // the category from both bars; the match is case-sensitive and by
                         // substring.
-                        if (Node.InnerText.IndexOf("ulFENVAVEL") > -1)
+                        if (Node.InnerText.IndexOf(Constants.LocationFENVAVEL) > -1)
                         {
                             Category.DisplayInToolbar = true;
                         }
@@ -184,7 +184,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                             Category.DisplayInToolbar = false;
                         }
 
-                        if (Node.InnerText.IndexOf("ulDeskband") > -1)
+                        if (Node.InnerText.IndexOf(Constants.LocationDeskbar) > -1)
                         {
                             Category.DisplayInDeskbar = true;
                         }
@@ -193,7 +193,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                             Category.DisplayInDeskbar = false;
                         }
                         break;
-                    case "CDSORDER":
+                    case Constants.NodeFENVAVELOrder:
                         //this is not really the "Order", it should be specified in the category's UI location.
                         //this is just a "specified" order in the XML.
                         if (int.TryParse(Node.InnerText, out TempInt))
@@ -201,7 +201,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                             Category.FENVAVELToolbarOrder = TempInt;
                         }
                         break;
-                    case "DESKBANDORDER":
+                    case Constants.NodeDeskbarOrder:
                         //this is not really the "Order", it should be specified in the category's UI location.
                         //this is just a "specified" order in the XML.
                         if (int.TryParse(Node.InnerText, out TempInt))
@@ -222,34 +222,34 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
         /// </summary>
         public XmlDocument MergeXmls(XmlDocument p_BaseXml, XmlDocument p_UpdatedXml)
         {
-            XmlNode BaseNode = p_BaseXml.SelectSingleNode(string.Format("/{0}", "CONFIG"));
-            XmlNode UpdatedNode = p_UpdatedXml.SelectSingleNode(string.Format("/{0}", "CONFIG"));
+            XmlNode BaseNode = p_BaseXml.SelectSingleNode(string.Format("/{0}", Constants.NodeConfig));
+            XmlNode UpdatedNode = p_UpdatedXml.SelectSingleNode(string.Format("/{0}", Constants.NodeConfig));
 
             foreach (XmlNode ChildNode in UpdatedNode.ChildNodes)
             {
                 switch (ChildNode.Name.ToUpper())
                 {
-                    case "CATEGORIES":
+                    case Constants.NodeCategories:
                         // An updated DEFAULT replaces the base one; with none in the update the
                         // base default stays.
-                        if (ChildNode.Attributes["DEFAULT"] != null)
+                        if (ChildNode.Attributes[Constants.AttributeDefault] != null)
                         {
-                            XmlAttribute DupAttribute = BaseNode.SelectSingleNode("CATEGORIES").Attributes["DEFAULT"];
+                            XmlAttribute DupAttribute = BaseNode.SelectSingleNode(Constants.NodeCategories).Attributes[Constants.AttributeDefault];
                             if (DupAttribute != null)
                             {
-                                BaseNode.SelectSingleNode("CATEGORIES").Attributes.Remove(DupAttribute);
+                                BaseNode.SelectSingleNode(Constants.NodeCategories).Attributes.Remove(DupAttribute);
                             }
 
                             // Attributes must be imported into the base document before they can
                             // be attached to it.
-                            BaseNode.SelectSingleNode("CATEGORIES").Attributes.Append((XmlAttribute)p_BaseXml.ImportNode(ChildNode.Attributes["DEFAULT"], true));
+                            BaseNode.SelectSingleNode(Constants.NodeCategories).Attributes.Append((XmlAttribute)p_BaseXml.ImportNode(ChildNode.Attributes[Constants.AttributeDefault], true));
                         }
 
                         foreach (XmlNode CategoryNode in ChildNode.ChildNodes)
                         {
                             switch (CategoryNode.Name.ToUpper())
                             {
-                                case "CATEGORY":
+                                case Constants.NodeCategory:
                                     // Categories are matched by parsed id, so a node marked
                                     // DELETED in the update is neither a replacement nor appended.
                                     Category TempCategory = this.ParseCategory(CategoryNode);
@@ -257,10 +257,10 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                                     {
                                         bool Found = false;
 
-                                        for (int x = 0; x < BaseNode.SelectSingleNode("CATEGORIES").ChildNodes.Count; x++)
+                                        for (int x = 0; x < BaseNode.SelectSingleNode(Constants.NodeCategories).ChildNodes.Count; x++)
                                         {
-                                            XmlNode InnerNode = BaseNode.SelectSingleNode("CATEGORIES").ChildNodes[x];
-                                            if (InnerNode.Name.Equals("CATEGORY", StringComparison.OrdinalIgnoreCase))
+                                            XmlNode InnerNode = BaseNode.SelectSingleNode(Constants.NodeCategories).ChildNodes[x];
+                                            if (InnerNode.Name.Equals(Constants.NodeCategory, StringComparison.OrdinalIgnoreCase))
                                             {
                                                 // Base nodes that parse to null, like DELETED ones,
                                                 // never match, so an update for such an id is
@@ -273,7 +273,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                                                         // Replacing in place keeps the category at its old
                                                         // position in the base; only the first base node
                                                         // with that id is replaced.
-                                                        BaseNode.SelectSingleNode("CATEGORIES").ReplaceChild(p_BaseXml.ImportNode(CategoryNode.CloneNode(true), true), InnerNode);
+                                                        BaseNode.SelectSingleNode(Constants.NodeCategories).ReplaceChild(p_BaseXml.ImportNode(CategoryNode.CloneNode(true), true), InnerNode);
                                                         Found = true;
                                                         // Breaking at once also avoids walking a child list
                                                         // that was just changed.
@@ -285,7 +285,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
 
                                         if (!Found) //Could not find it, append it
                                         {
-                                            BaseNode.SelectSingleNode("CATEGORIES").AppendChild(p_BaseXml.ImportNode(CategoryNode.CloneNode(true), true));
+                                            BaseNode.SelectSingleNode(Constants.NodeCategories).AppendChild(p_BaseXml.ImportNode(CategoryNode.CloneNode(true), true));
                                         }
 
                                     }
@@ -294,7 +294,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                                 default:
                                     // Non-category nodes under CATEGORIES are appended, not
                                     // merged, so repeated merges can duplicate them.
-                                    BaseNode.SelectSingleNode("CATEGORIES").AppendChild(p_BaseXml.ImportNode(CategoryNode.CloneNode(true), true));
+                                    BaseNode.SelectSingleNode(Constants.NodeCategories).AppendChild(p_BaseXml.ImportNode(CategoryNode.CloneNode(true), true));
                                     break;
                             }
                         }
@@ -319,17 +319,17 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                 XmlNode PathNode = p_XmlNode.ChildNodes[0];
                 switch (PathNode.Name.ToUpper())
                 {
-                    case "BRANDINGNAME":
+                    case Constants.NodeBrandingName:
                         // The path child must carry a VALUE attribute, or this throws.
-                        Image.ImagePath = PathNode.Attributes["VALUE"].Value;
+                        Image.ImagePath = PathNode.Attributes[Constants.AttributeValue].Value;
                         Image.PathType = ePathType.BrandingRelative;
                         break;
-                    case "LIVECONTENTENGINEFILENAME":
-                        Image.ImagePath = PathNode.Attributes["VALUE"].Value;
+                    case Constants.NodeLiveContentEngine:
+                        Image.ImagePath = PathNode.Attributes[Constants.AttributeValue].Value;
                         Image.PathType = ePathType.LiveContentEngine;
                         break;
-                    case "CUSTOMCONFIGCACHEFILENAME":
-                        Image.ImagePath = PathNode.Attributes["VALUE"].Value;
+                    case Constants.NodeCustomConfigCacheFilename:
+                        Image.ImagePath = PathNode.Attributes[Constants.AttributeValue].Value;
                         Image.PathType = ePathType.Absolute;
                         break;
                 }
