@@ -97,7 +97,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             m_Categories = parser.LoadXml(xmlDoc);
             m_UIConfigXml = xmlDoc;
             FinishInitialize(eProjectSourceLocation.FromDefaultConfig, p_Language);
-            return 0;
+            return Errors.OK;
         }
 
 
@@ -425,7 +425,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
         {
             // The result is a "CUSTOMWEB_" prefix followed by a new GUID, so the ID differs from
             // default category IDs that lack this prefix.
-            return "CUSTOMWEB_"+Guid.NewGuid().ToString();
+            return Constants.CustomWebCategoryPrefix+Guid.NewGuid().ToString();
         }
 
         /// <summary>
@@ -464,12 +464,12 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             newConfig.LoadXml(m_UIConfigXml.OuterXml);
             XmlDocument doc = this.ApplyChangeLog(newConfig, m_Project.ProjectXml);
 
-            XmlNodeList nodeList = doc.GetElementsByTagName("CUSTOMCONFIGCACHEFILENAME");
+            XmlNodeList nodeList = doc.GetElementsByTagName(Constants.NodeCustomConfigCacheFilename);
             foreach (XmlNode node in nodeList)
             {
-                if (node.Attributes["VALUE"] != null)
+                if (node.Attributes[Constants.AttributeValue] != null)
                 {
-                    FileInfo cacheFile = new FileInfo(node.Attributes["VALUE"].Value);
+                    FileInfo cacheFile = new FileInfo(node.Attributes[Constants.AttributeValue].Value);
                     string destPath = FileUtils.FormatPath(p_Folder, true) + cacheFile.Name;
                     if (File.Exists(cacheFile.FullName) && !cacheFile.FullName.Equals(destPath))
                     {
@@ -479,37 +479,37 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                     // is reduced to the bare file name, so the output folder is self-contained.
                     // The copy is skipped when the source is missing or is already the
                     // destination.
-                    node.Attributes["VALUE"].Value = cacheFile.Name;
+                    node.Attributes[Constants.AttributeValue].Value = cacheFile.Name;
                 }
             }
             // Encoding must happen before WriteFinalUIConfigXmlFile, which turns the placeholders
             // into references. Only CAPTION text, PARAM and VARIABLE VALUE attributes, and
             // FIELDVALUE NAME attributes are encoded.
-            nodeList = doc.GetElementsByTagName("CAPTION");
+            nodeList = doc.GetElementsByTagName(Constants.NodeCaption);
             foreach (XmlNode node in nodeList)
             {
                 node.InnerText = this.SetVisibleStringEncoding(node.InnerText);
             }
-            nodeList = doc.GetElementsByTagName("PARAM");
+            nodeList = doc.GetElementsByTagName(Constants.NodeParam);
             foreach (XmlNode node in nodeList)
             {
-                if (node.Attributes["VALUE"] != null
-                    && node.Attributes["VALUE"].Value != null)
-                    node.Attributes["VALUE"].Value = this.SetVisibleStringEncoding(node.Attributes["VALUE"].Value);
+                if (node.Attributes[Constants.AttributeValue] != null
+                    && node.Attributes[Constants.AttributeValue].Value != null)
+                    node.Attributes[Constants.AttributeValue].Value = this.SetVisibleStringEncoding(node.Attributes[Constants.AttributeValue].Value);
             }
-            nodeList = doc.GetElementsByTagName("VARIABLE");
+            nodeList = doc.GetElementsByTagName(Constants.NodeVariable);
             foreach (XmlNode node in nodeList)
             {
-                if (node.Attributes["VALUE"] != null
-                    && node.Attributes["VALUE"].Value != null)
-                    node.Attributes["VALUE"].Value = this.SetVisibleStringEncoding(node.Attributes["VALUE"].Value);
+                if (node.Attributes[Constants.AttributeValue] != null
+                    && node.Attributes[Constants.AttributeValue].Value != null)
+                    node.Attributes[Constants.AttributeValue].Value = this.SetVisibleStringEncoding(node.Attributes[Constants.AttributeValue].Value);
             }
-            nodeList = doc.GetElementsByTagName("FIELDVALUE");
+            nodeList = doc.GetElementsByTagName(Constants.NodeFieldValue);
             foreach (XmlNode node in nodeList)
             {
-                if (node.Attributes["NAME"] != null
-                    && node.Attributes["NAME"].Value != null)
-                    node.Attributes["NAME"].Value = this.SetVisibleStringEncoding(node.Attributes["NAME"].Value);
+                if (node.Attributes[Constants.AttributeName] != null
+                    && node.Attributes[Constants.AttributeName].Value != null)
+                    node.Attributes[Constants.AttributeName].Value = this.SetVisibleStringEncoding(node.Attributes[Constants.AttributeName].Value);
             }
 
 			return this.WriteFinalUIConfigXmlFile(p_Folder, doc);
@@ -542,9 +542,9 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                 if (iASCII > 31 && iASCII < 127 && iASCII != 39)
                     res = res + chr;
                 else if (iASCII < 1000)
-                    res = res + "##translation##0" + (iASCII) + ";";
+                    res = res + Constants.EscapeCharacterReplacePlaceHolder + "0" + (iASCII) + ";";
                 else
-                    res = res + "##translation##" + (iASCII) + ";";
+                    res = res + Constants.EscapeCharacterReplacePlaceHolder + (iASCII) + ";";
 
                 i++;
             }
@@ -574,12 +574,12 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                         // ACTION attributes copied in from the change log by UpdateNode are
                         // removed here, so the exported file carries no change-log markers. Empty
                         // CATEGORIES containers are also dropped.
-                        if (categoryNode.Attributes["ACTION"] != null)
-                            categoryNode.Attributes.Remove(categoryNode.Attributes["ACTION"]);
+                        if (categoryNode.Attributes[Constants.AttributeAction] != null)
+                            categoryNode.Attributes.Remove(categoryNode.Attributes[Constants.AttributeAction]);
 
-                        if (categoryNode.SelectSingleNode("CATEGORIES") != null)
-                            if (categoryNode.SelectSingleNode("CATEGORIES").ChildNodes.Count == 0)
-                                categoryNode.RemoveChild(categoryNode.SelectSingleNode("CATEGORIES"));
+                        if (categoryNode.SelectSingleNode(Constants.NodeCategories) != null)
+                            if (categoryNode.SelectSingleNode(Constants.NodeCategories).ChildNodes.Count == 0)
+                                categoryNode.RemoveChild(categoryNode.SelectSingleNode(Constants.NodeCategories));
                     }
                 }
             }
@@ -595,7 +595,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                     String content = sr.ReadToEnd();
                     // This must run after p_Doc.Save. Each placeholder becomes "&#", which turns
                     // the encoded codes into character references in the written text.
-                    content = content.Replace("##translation##", "&#");
+                    content = content.Replace(Constants.EscapeCharacterReplacePlaceHolder, Constants.EscapeCharacterPrefix);
                     sr.Close();
                     newFile.Close();
 
@@ -677,16 +677,16 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             {
                 // The change log's DEFAULT attribute overwrites the source default category, or
                 // adds one when the source has none.
-                if (changeConfig.Attributes["DEFAULT"] != null)
+                if (changeConfig.Attributes[Constants.AttributeDefault] != null)
                 {
-                    if (sourceConfig.Attributes["DEFAULT"] != null)
+                    if (sourceConfig.Attributes[Constants.AttributeDefault] != null)
                     {
-                        sourceConfig.Attributes["DEFAULT"].Value = changeConfig.Attributes["DEFAULT"].Value;
+                        sourceConfig.Attributes[Constants.AttributeDefault].Value = changeConfig.Attributes[Constants.AttributeDefault].Value;
                     }
                     else
                     {
-                        XmlAttribute a = p_SourceXml.CreateAttribute("DEFAULT");
-                        a.Value = changeConfig.Attributes["DEFAULT"].Value;
+                        XmlAttribute a = p_SourceXml.CreateAttribute(Constants.AttributeDefault);
+                        a.Value = changeConfig.Attributes[Constants.AttributeDefault].Value;
                         sourceConfig.Attributes.Append(a);
                     }
                 }
@@ -702,20 +702,20 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             // UPDATED is ignored.
             foreach (XmlNode xmlLogNode in changeConfig)
             {
-                if (xmlLogNode.Name.ToUpper() == "CATEGORY")
+                if (xmlLogNode.Name.ToUpper() == Constants.NodeCategory)
                 {
-                    string action = xmlLogNode.Attributes["ACTION"].Value;
-                    string id = xmlLogNode.Attributes["ID"].Value;
+                    string action = xmlLogNode.Attributes[Constants.AttributeAction].Value;
+                    string id = xmlLogNode.Attributes[Constants.AttributeId].Value;
 
                     switch (action.ToUpper())
                     {
-                        case "DELETED":
+                        case Constants.ActionDeleted:
                             this.DeleteNodeById(id, sourceConfig);
                             break;
-                        case "ADDED":
+                        case Constants.ActionAdded:
                             this.AddNode(xmlLogNode, sourceConfig);
                             break;
-                        case "UPDATED":
+                        case Constants.ActionUpdated:
                             this.UpdateNode(xmlLogNode, sourceConfig);
                             break;
                     }
@@ -729,25 +729,25 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
         public void AddNode(XmlNode p_NewNode, XmlNode p_Parent)
         {
             //Remove if exist
-            this.DeleteNodeById(p_NewNode.Attributes["ID"].Value, p_Parent);
+            this.DeleteNodeById(p_NewNode.Attributes[Constants.AttributeId].Value, p_Parent);
 
             //Clone the p_NewNode to the List
             XmlNode n = p_Parent.OwnerDocument.ImportNode(p_NewNode.Clone(), true);
             // PARENT and ACTION exist only in the change log and are not copied into the
             // configuration.
-            n.Attributes.RemoveNamedItem("PARENT");
-            n.Attributes.RemoveNamedItem("ACTION");
+            n.Attributes.RemoveNamedItem(Constants.AttributeParent);
+            n.Attributes.RemoveNamedItem(Constants.AttributeAction);
 
-            if (n.SelectSingleNode("CATEGORIES") != null)
+            if (n.SelectSingleNode(Constants.NodeCategories) != null)
             {
-                XmlNode cats = n.SelectSingleNode("CATEGORIES");
+                XmlNode cats = n.SelectSingleNode(Constants.NodeCategories);
                 // Children carried inside the added node are removed from wherever else they sit
                 // under p_Parent, so each ID appears only once.
                 foreach (XmlNode cat in cats.ChildNodes)
                 {
-                    if (cat.Name.ToUpper() == "CATEGORY")
+                    if (cat.Name.ToUpper() == Constants.NodeCategory)
                     {
-                        this.DeleteNodeById(cat.Attributes["ID"].Value, p_Parent);
+                        this.DeleteNodeById(cat.Attributes[Constants.AttributeId].Value, p_Parent);
                     }
                 }
             }
@@ -771,9 +771,9 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                 {
                     XmlNode child = p_Parent.ChildNodes[i];
 
-                    if (child.Name.ToUpper() == "CATEGORY")
+                    if (child.Name.ToUpper() == Constants.NodeCategory)
                     {
-                        if (child.Attributes["ID"].Value == p_Id)
+                        if (child.Attributes[Constants.AttributeId].Value == p_Id)
                         {
                             p_Parent.RemoveChild(child);
                             success = true;
@@ -783,7 +783,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                         {
                             foreach (XmlNode node in child.ChildNodes)
                             {
-                                if (node.Name.ToUpper() == "CATEGORIES")
+                                if (node.Name.ToUpper() == Constants.NodeCategories)
                                 {
                                     success = this.DeleteNodeById(p_Id, node);
                                     if (success)
@@ -792,7 +792,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                             }
                         }
                     }
-                    else if (child.Name.ToUpper() == "CATEGORIES")
+                    else if (child.Name.ToUpper() == Constants.NodeCategories)
                     {
                         success = this.DeleteNodeById(p_Id, child);
                         if (success)
@@ -811,20 +811,20 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
         {
             XmlNode node = null;
             XmlNode le = null;
-            string id = p_Updated.Attributes["ID"].Value;
+            string id = p_Updated.Attributes[Constants.AttributeId].Value;
             // The node is looked for among direct children first, then one level down inside each
             // child's CATEGORIES. Deeper nodes are not found.
             node = p_Base.SelectSingleNode(String.Format("CATEGORY[@ID='{0}']", id));
             if (node == null)
             {
-                XmlNodeList le2 = p_Base.SelectNodes("CATEGORY");
+                XmlNodeList le2 = p_Base.SelectNodes(Constants.NodeCategory);
                 foreach (XmlNode ct in le2)
                 {
                     XmlNode cats = null;
 
-                    if (ct.SelectSingleNode("CATEGORIES") != null)
+                    if (ct.SelectSingleNode(Constants.NodeCategories) != null)
                     {
-                        cats = ct.SelectSingleNode("CATEGORIES");
+                        cats = ct.SelectSingleNode(Constants.NodeCategories);
                         node = cats.SelectSingleNode(String.Format("CATEGORY[@ID='{0}']", id));
                         if (node != null)
                             break;
@@ -852,9 +852,9 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                 {
                     // PARAM elements are matched by their NAME attribute, and other children by
                     // element name. Matching elements are replaced wholesale.
-                    if (las.Name == "PARAM")
+                    if (las.Name == Constants.NodeParam)
                     {
-                        le = node.SelectSingleNode(String.Format("PARAM[@NAME='{0}']", las.Attributes["NAME"].Value));
+                        le = node.SelectSingleNode(String.Format("PARAM[@NAME='{0}']", las.Attributes[Constants.AttributeName].Value));
                     }
                     else
                     {
@@ -863,30 +863,30 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
 
                     if (le != null)
                     {
-                        if (le.Name != "CATEGORIES")
+                        if (le.Name != Constants.NodeCategories)
                         {
                             node.ReplaceChild(p_Base.OwnerDocument.ImportNode(las, true), le);
                         }
                         else
                         {
-                            if (p_Updated.SelectSingleNode("CATEGORIES") != null)
+                            if (p_Updated.SelectSingleNode(Constants.NodeCategories) != null)
                             {
-                                XmlNodeList cats = p_Updated.SelectSingleNode("CATEGORIES").SelectNodes("CATEGORY");
+                                XmlNodeList cats = p_Updated.SelectSingleNode(Constants.NodeCategories).SelectNodes(Constants.NodeCategory);
 
                                 foreach (XmlNode cat in cats)
                                 {
                                     // Nested category changes are applied through the same actions
                                     // as the top level. Their ACTION attribute must be present.
-                                    switch (cat.Attributes["ACTION"].Value)
+                                    switch (cat.Attributes[Constants.AttributeAction].Value)
                                     {
-                                        case "DELETED":
-                                            this.DeleteNodeById(cat.Attributes["ID"].Value, node);
+                                        case Constants.ActionDeleted:
+                                            this.DeleteNodeById(cat.Attributes[Constants.AttributeId].Value, node);
                                             break;
-                                        case "UPDATED":
-                                            this.UpdateNode(cat, node.SelectSingleNode("CATEGORIES"));
+                                        case Constants.ActionUpdated:
+                                            this.UpdateNode(cat, node.SelectSingleNode(Constants.NodeCategories));
                                             break;
-                                        case "ADDED":
-                                            this.AddNode(cat, node.SelectSingleNode("CATEGORIES"));
+                                        case Constants.ActionAdded:
+                                            this.AddNode(cat, node.SelectSingleNode(Constants.NodeCategories));
                                             break;
 
                                     }
@@ -895,14 +895,14 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
 
                         }
                     }
-                    else if (las.Name == "CATEGORIES")
+                    else if (las.Name == Constants.NodeCategories)
                     {
                         // The children were moved here from elsewhere, where they are removed.
-                        foreach (XmlNode cat in las.SelectNodes("CATEGORY"))
+                        foreach (XmlNode cat in las.SelectNodes(Constants.NodeCategory))
                         {
-                            this.DeleteNodeById(cat.Attributes["ID"].Value, p_Base.OwnerDocument.DocumentElement);
+                            this.DeleteNodeById(cat.Attributes[Constants.AttributeId].Value, p_Base.OwnerDocument.DocumentElement);
                         }
-                        node.AppendChild(p_Base.OwnerDocument.ImportNode(p_Updated.SelectSingleNode("CATEGORIES"), true));
+                        node.AppendChild(p_Base.OwnerDocument.ImportNode(p_Updated.SelectSingleNode(Constants.NodeCategories), true));
                     }
                 }
 
@@ -925,7 +925,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
 
                 foreach (XmlNode nodeEl in node)
                 {
-                    if (nodeEl.Name == "CATEGORIES")
+                    if (nodeEl.Name == Constants.NodeCategories)
                     {
                         bool bWhile = true;
                         // The scan restarts after each removal, because removing a child while
@@ -935,8 +935,8 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                             bWhile = false;
                             foreach (XmlNode categoryNode in nodeEl.ChildNodes)
                             {
-                                if (categoryNode.Attributes["ACTION"] != null 
-                                    && categoryNode.Attributes["ACTION"].Value == "DELETED")
+                                if (categoryNode.Attributes[Constants.AttributeAction] != null 
+                                    && categoryNode.Attributes[Constants.AttributeAction].Value == Constants.ActionDeleted)
                                 {
                                     nodeEl.RemoveChild(categoryNode);
                                     bWhile = true;
