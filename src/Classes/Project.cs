@@ -24,22 +24,22 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
         {
 
             m_ProjectSource = p_Source;
-            XmlNode v_ConfigNode = m_Project.CreateNode(XmlNodeType.Element, "CONFIG", "");
+            XmlNode v_ConfigNode = m_Project.CreateNode(XmlNodeType.Element, Constants.NodeConfig, "");
 
-            XmlAttribute v_ProjectSourceAttribute = m_Project.CreateAttribute("PROJECTSOURCE");
+            XmlAttribute v_ProjectSourceAttribute = m_Project.CreateAttribute(Constants.AttributeProjectSourceLocation);
             v_ProjectSourceAttribute.Value = m_ProjectSource.ToString();
             v_ConfigNode.Attributes.Append(v_ProjectSourceAttribute);
 
-            XmlAttribute v_VersionAttribute = m_Project.CreateAttribute("VERSION");
+            XmlAttribute v_VersionAttribute = m_Project.CreateAttribute(Constants.AttributeProjectVersion);
 
             v_VersionAttribute.Value = Assembly.GetExecutingAssembly().GetName().Version.ToString().Replace(".", "");
             v_ConfigNode.Attributes.Append(v_VersionAttribute);
 
-            XmlAttribute v_LanguageAttribute = m_Project.CreateAttribute("LANGUAGE");
+            XmlAttribute v_LanguageAttribute = m_Project.CreateAttribute(Constants.AttributeProjectLanguage);
             v_LanguageAttribute.Value = p_Language.ToString();
             v_ConfigNode.Attributes.Append(v_LanguageAttribute);
 
-            XmlNode v_CategoriesNode = m_Project.CreateNode(XmlNodeType.Element, "CATEGORIES", "");
+            XmlNode v_CategoriesNode = m_Project.CreateNode(XmlNodeType.Element, Constants.NodeCategories, "");
             v_ConfigNode.AppendChild(v_CategoriesNode);
 
             
@@ -58,12 +58,12 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             set 
             {
                 //Retreive Project Source
-                XmlNode v_ConfigNode = value != null ? value.SelectSingleNode("CONFIG") : null;
+                XmlNode v_ConfigNode = value != null ? value.SelectSingleNode(Constants.NodeConfig) : null;
                 if (v_ConfigNode != null)
                 {
-                    if (v_ConfigNode.Attributes["PROJECTSOURCE"] != null)
+                    if (v_ConfigNode.Attributes[Constants.AttributeProjectSourceLocation] != null)
                     {
-                        string v_SourceString = v_ConfigNode.Attributes["PROJECTSOURCE"].Value;
+                        string v_SourceString = v_ConfigNode.Attributes[Constants.AttributeProjectSourceLocation].Value;
                         // IsDefined checks the name case-sensitively, so a value that Parse alone
                         // would accept is rejected here.
                         if (Enum.IsDefined(typeof(eProjectSourceLocation),v_SourceString))
@@ -97,7 +97,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             // A change log opened without a CATEGORIES list gets the empty one a new project has.
             if (v_CategoriesNode == null)
             {
-                v_CategoriesNode = m_Project.SelectSingleNode("CONFIG").AppendChild(m_Project.CreateNode(XmlNodeType.Element, "CATEGORIES", ""));
+                v_CategoriesNode = m_Project.SelectSingleNode(Constants.NodeConfig).AppendChild(m_Project.CreateNode(XmlNodeType.Element, Constants.NodeCategories, ""));
             }
             
             if (!string.IsNullOrEmpty(p_NodeId))
@@ -106,12 +106,12 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                 {
                     // Every direct child is assumed to carry an ID attribute; a child without one
                     // throws.
-                    string v_NodeId = node.Attributes["ID"].Value;
+                    string v_NodeId = node.Attributes[Constants.AttributeId].Value;
                     if (v_NodeId.Equals(p_NodeId, StringComparison.OrdinalIgnoreCase))
                     {
-                        if (node.SelectSingleNode("CATEGORIES") != null)
+                        if (node.SelectSingleNode(Constants.NodeCategories) != null)
                         {
-                            return node.SelectSingleNode("CATEGORIES");
+                            return node.SelectSingleNode(Constants.NodeCategories);
                         }
                        
                     }
@@ -131,10 +131,10 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             XmlNode v_Node = null;
             XmlNode v_CategoriesNode = GetCategoriesNode(null);
             XmlNode v_CategoryNode = FindCategoryNodeById(p_Category.CategoryId, v_CategoriesNode);
-            XmlNode v_Category = m_Project.CreateNode(XmlNodeType.Element, "CATEGORY", "");
-            XmlAttribute v_CatIdAttribute = m_Project.CreateAttribute("ID");
-            XmlAttribute v_ActionAttribute = m_Project.CreateAttribute("ACTION");
-            XmlAttribute v_TypeAttribute = m_Project.CreateAttribute("TYPE");
+            XmlNode v_Category = m_Project.CreateNode(XmlNodeType.Element, Constants.NodeCategory, "");
+            XmlAttribute v_CatIdAttribute = m_Project.CreateAttribute(Constants.AttributeId);
+            XmlAttribute v_ActionAttribute = m_Project.CreateAttribute(Constants.AttributeAction);
+            XmlAttribute v_TypeAttribute = m_Project.CreateAttribute(Constants.AttributeType);
             v_TypeAttribute.Value = p_Category.CategoryType.ToString();
 
             v_CatIdAttribute.Value = p_Category.CategoryId;
@@ -143,15 +143,15 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             if (p_Category.PriritiaCategory ||
                  (p_Category.CategoryType != eCategoryType.InternalBrowser &&
                  p_Category.CategoryType != eCategoryType.ExternalBrowser))
-                 v_ActionAttribute.Value = "UPDATED";
+                 v_ActionAttribute.Value = Constants.ActionUpdated;
             else
             {
                 // This branch is reached only when PriritiaCategory is false, so this test is
                 // always false here and the result is always ADDED.
                 if ((p_Category.ParentCategory != null && p_Category.PriritiaCategory))
-                        v_ActionAttribute.Value = "UPDATED";
+                        v_ActionAttribute.Value = Constants.ActionUpdated;
                 else
-                v_ActionAttribute.Value = "ADDED";
+                v_ActionAttribute.Value = Constants.ActionAdded;
             }
 
             v_Category.Attributes.Append(v_CatIdAttribute);
@@ -159,35 +159,35 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             v_Category.Attributes.Append(v_TypeAttribute);
 
             //Create Caption
-            v_Node = m_Project.CreateNode(XmlNodeType.Element, "CAPTION", "");
+            v_Node = m_Project.CreateNode(XmlNodeType.Element, Constants.NodeCaption, "");
             v_Node.InnerText = p_Category.Caption;
             v_Category.AppendChild(v_Node);
 
 
             //Create UILOCATION
-            v_Node = m_Project.CreateNode(XmlNodeType.Element, "UILOCATION", "");
+            v_Node = m_Project.CreateNode(XmlNodeType.Element, Constants.NodeUILocation, "");
             // ulToolbar is always present; the deskbar and toolbar flags append further values,
             // giving for example "ulToolbar,ulDeskband,ulFENVAVEL".
-            v_Node.InnerText = "ulToolbar";
-            if (p_Category.DisplayInDeskbar) v_Node.InnerText += ",ulDeskband";
-            if (p_Category.DisplayInToolbar) v_Node.InnerText += ",ulFENVAVEL";
+            v_Node.InnerText = Constants.LocationToolbar;
+            if (p_Category.DisplayInDeskbar) v_Node.InnerText += "," + Constants.LocationDeskbar;
+            if (p_Category.DisplayInToolbar) v_Node.InnerText += "," + Constants.LocationFENVAVEL;
             v_Category.AppendChild(v_Node);
 
             //CDSORDER
-            v_Node = m_Project.CreateNode(XmlNodeType.Element, "CDSORDER", "");
+            v_Node = m_Project.CreateNode(XmlNodeType.Element, Constants.NodeFENVAVELOrder, "");
             v_Node.InnerText = p_Category.FENVAVELToolbarOrder.ToString();
             v_Category.AppendChild(v_Node);
 
             //CDSDESKBANDORDER
-            v_Node = m_Project.CreateNode(XmlNodeType.Element, "DESKBANDORDER", "");
+            v_Node = m_Project.CreateNode(XmlNodeType.Element, Constants.NodeDeskbarOrder, "");
             v_Node.InnerText = p_Category.DeskbarOrder.ToString();
             v_Category.AppendChild(v_Node);
 
 
             //STREAM
-            v_Node = m_Project.CreateNode(XmlNodeType.Element, "STREAM", "");
-            XmlAttribute v_NameAttribute = m_Project.CreateAttribute("NAME");
-            v_NameAttribute.Value = "ICON";
+            v_Node = m_Project.CreateNode(XmlNodeType.Element, Constants.NodeStream, "");
+            XmlAttribute v_NameAttribute = m_Project.CreateAttribute(Constants.AttributeName);
+            v_NameAttribute.Value = Constants.ValueIcon;
             v_Node.Attributes.Append(v_NameAttribute);
 
             //ToolbarFile
@@ -198,18 +198,18 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             switch (p_Category.ToolbarImage.PathType)
             {
                 case ePathType.LiveContentEngine:
-                    v_NodeName = "LIVECONTENTENGINEFILENAME";
+                    v_NodeName = Constants.NodeLiveContentEngine;
                     break;
                 case ePathType.BrandingRelative:
-                    v_NodeName = "BRANDINGNAME";
+                    v_NodeName = Constants.NodeBrandingName;
                     break;
                 case ePathType.Absolute:
                 default:
-                    v_NodeName = "CUSTOMCONFIGCACHEFILENAME";
+                    v_NodeName = Constants.NodeCustomConfigCacheFilename;
                     break;
             }
             v_StreamNode = m_Project.CreateNode(XmlNodeType.Element, v_NodeName, "");
-            XmlAttribute v_ValueAttribute = m_Project.CreateAttribute("VALUE");
+            XmlAttribute v_ValueAttribute = m_Project.CreateAttribute(Constants.AttributeValue);
             v_ValueAttribute.InnerText = p_Category.ToolbarImage.ImagePath;
             v_StreamNode.Attributes.Append(v_ValueAttribute);
             v_Node.AppendChild(v_StreamNode);
@@ -217,20 +217,20 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
 
             //PARAMS
             //PARAM - SEARCH URL
-            v_Node = m_Project.CreateNode(XmlNodeType.Element, "PARAM", "");
-            v_NameAttribute = m_Project.CreateAttribute("NAME");
-            v_NameAttribute.Value = "SEARCHURL";
-            v_ValueAttribute = m_Project.CreateAttribute("VALUE");
+            v_Node = m_Project.CreateNode(XmlNodeType.Element, Constants.NodeParam, "");
+            v_NameAttribute = m_Project.CreateAttribute(Constants.AttributeName);
+            v_NameAttribute.Value = Constants.AttributeSearchUrl;
+            v_ValueAttribute = m_Project.CreateAttribute(Constants.AttributeValue);
             v_ValueAttribute.Value = p_Category.QueryUrl;
             v_Node.Attributes.Append(v_NameAttribute);
             v_Node.Attributes.Append(v_ValueAttribute);
             v_Category.AppendChild(v_Node);
 
             //PARAM - HOME URL
-            v_Node = m_Project.CreateNode(XmlNodeType.Element, "PARAM", "");
-            v_NameAttribute = m_Project.CreateAttribute("NAME");
-            v_NameAttribute.Value = "EMPTYSEARCHURL";
-            v_ValueAttribute = m_Project.CreateAttribute("VALUE");
+            v_Node = m_Project.CreateNode(XmlNodeType.Element, Constants.NodeParam, "");
+            v_NameAttribute = m_Project.CreateAttribute(Constants.AttributeName);
+            v_NameAttribute.Value = Constants.AttributeEmptySearchUrl;
+            v_ValueAttribute = m_Project.CreateAttribute(Constants.AttributeValue);
             v_ValueAttribute.Value = p_Category.HomeUrl;
             v_Node.Attributes.Append(v_NameAttribute);
             v_Node.Attributes.Append(v_ValueAttribute);
@@ -241,7 +241,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             {
                 // Nested subcategories are cloned into the new node before the old one is removed,
                 // so the subtree survives the replacement.
-                XmlNode v_CatCatNode = v_CategoryNode.SelectSingleNode("CATEGORIES");
+                XmlNode v_CatCatNode = v_CategoryNode.SelectSingleNode(Constants.NodeCategories);
                 if (v_CatCatNode != null)
                 {
                     v_Category.AppendChild(v_CatCatNode.Clone());
@@ -260,15 +260,15 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                 XmlNode v_ParentCategoryNode = FindCategoryNodeById(p_Category.ParentCategory.CategoryId, GetCategoriesNode(null));
                 if (v_ParentCategoryNode == null)
                 {
-                    v_ParentCategoryNode = CreateCategoryInNode(v_CategoriesNode, p_Category.ParentCategory, "UPDATED");
+                    v_ParentCategoryNode = CreateCategoryInNode(v_CategoriesNode, p_Category.ParentCategory, Constants.ActionUpdated);
                     v_CategoriesNode.AppendChild(v_ParentCategoryNode);
                 }
                 if (v_ParentCategoryNode != null)
                 {
-                    XmlNode v_ParentCategories = v_ParentCategoryNode.SelectSingleNode("CATEGORIES");
+                    XmlNode v_ParentCategories = v_ParentCategoryNode.SelectSingleNode(Constants.NodeCategories);
                     if (v_ParentCategories == null)
                     {
-                        v_ParentCategories = m_Project.CreateNode(XmlNodeType.Element, "CATEGORIES", "");
+                        v_ParentCategories = m_Project.CreateNode(XmlNodeType.Element, Constants.NodeCategories, "");
                         v_ParentCategoryNode.AppendChild(v_ParentCategories);
                     }
 
@@ -312,12 +312,12 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                 // If the parent node is null, create a new node, otherwise all of its children will end in the tabs node
                 if (v_CurrentParentNode == null)
                 {
-                    v_CurrentParentNode = CreateCategoryInNode(v_TabsNode, p_Root.Item(0).ParentCategory, "UPDATED");
+                    v_CurrentParentNode = CreateCategoryInNode(v_TabsNode, p_Root.Item(0).ParentCategory, Constants.ActionUpdated);
                     v_TabsNode.AppendChild(v_CurrentParentNode);
                 }
 
                 // Retrieve the subcategories node in the found category
-                v_ParentNode = v_CurrentParentNode.SelectSingleNode("CATEGORIES");
+                v_ParentNode = v_CurrentParentNode.SelectSingleNode(Constants.NodeCategories);
             }
 
             // If the node is null, use the tabs node as the parent
@@ -337,14 +337,14 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                 foreach (XmlNode v_Node in v_ParentNode.ChildNodes)
                 {
                     // Only update categories
-                    if (v_Node.Name.ToUpper() == "CATEGORY")
+                    if (v_Node.Name.ToUpper() == Constants.NodeCategory)
                     {
                         // Compare the category ids to find the node
-                        string v_StoredCategoryId = v_Node.Attributes["ID"].Value;
+                        string v_StoredCategoryId = v_Node.Attributes[Constants.AttributeId].Value;
                         if (v_StoredCategoryId.Equals(v_Category.CategoryId, StringComparison.OrdinalIgnoreCase))
                         {
                             //Find the order node
-                            XmlNode v_OrderNode = v_Node.SelectSingleNode(p_Location == eLocation.Deskbar ? "DESKBANDORDER" : "CDSORDER");
+                            XmlNode v_OrderNode = v_Node.SelectSingleNode(p_Location == eLocation.Deskbar ? Constants.NodeDeskbarOrder : Constants.NodeFENVAVELOrder);
 
                             //Update order node if found
                             if (v_OrderNode != null)
@@ -365,7 +365,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                             else
                             {
                                 //Create if not
-                                XmlNode v_NewOrderNode = m_Project.CreateNode(XmlNodeType.Element, p_Location == eLocation.Deskbar ? "DESKBANDORDER" : "CDSORDER", "");
+                                XmlNode v_NewOrderNode = m_Project.CreateNode(XmlNodeType.Element, p_Location == eLocation.Deskbar ? Constants.NodeDeskbarOrder : Constants.NodeFENVAVELOrder, "");
                                 if (p_Location == eLocation.Deskbar)
                                 {
                                     v_NewOrderNode.InnerText = v_Category.DeskbarOrder.ToString();
@@ -386,10 +386,10 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                 // If the node can't be found, create the category node
                 if (!v_AddNode)
                 {
-                    XmlNode v_CategoryNode = CreateCategoryInNode(v_ParentNode, v_Category, "UPDATED");
+                    XmlNode v_CategoryNode = CreateCategoryInNode(v_ParentNode, v_Category, Constants.ActionUpdated);
 
                     //Add the new order
-                    XmlNode v_OrderNode = m_Project.CreateNode(XmlNodeType.Element, p_Location == eLocation.Deskbar ? "DESKBANDORDER" : "CDSORDER", "");
+                    XmlNode v_OrderNode = m_Project.CreateNode(XmlNodeType.Element, p_Location == eLocation.Deskbar ? Constants.NodeDeskbarOrder : Constants.NodeFENVAVELOrder, "");
                     if (p_Location == eLocation.Deskbar)
                     {
                         v_OrderNode.InnerText = v_Category.DeskbarOrder.ToString();
@@ -411,10 +411,10 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
         private XmlNode CreateCategoryInNode(XmlNode p_Categories, Category p_Category, string p_Action)
         {
             // Create a new node
-            XmlNode v_Category = m_Project.CreateNode(XmlNodeType.Element, "CATEGORY", "");
-            XmlAttribute v_CatIdAttribute = m_Project.CreateAttribute("ID");
-            XmlAttribute v_ActionAttribute = m_Project.CreateAttribute("ACTION");
-            XmlAttribute v_TypeAttribute = m_Project.CreateAttribute("TYPE");
+            XmlNode v_Category = m_Project.CreateNode(XmlNodeType.Element, Constants.NodeCategory, "");
+            XmlAttribute v_CatIdAttribute = m_Project.CreateAttribute(Constants.AttributeId);
+            XmlAttribute v_ActionAttribute = m_Project.CreateAttribute(Constants.AttributeAction);
+            XmlAttribute v_TypeAttribute = m_Project.CreateAttribute(Constants.AttributeType);
             v_TypeAttribute.Value = p_Category.CategoryType.ToString();
 
             v_CatIdAttribute.Value = p_Category.CategoryId;
@@ -425,7 +425,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             v_Category.Attributes.Append(v_TypeAttribute);
 
             //Create the subcategory element to prevent it from exploding in the FENVAVEL
-            XmlNode v_Subcategories = m_Project.CreateNode(XmlNodeType.Element, "CATEGORIES", "");
+            XmlNode v_Subcategories = m_Project.CreateNode(XmlNodeType.Element, Constants.NodeCategories, "");
             v_Category.AppendChild(v_Subcategories);
 
             return v_Category;
@@ -441,13 +441,13 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             if (v_CategoriesNode != null)
             {
                 //Add it, if it alreadt exists, update it
-                if (v_CategoriesNode.Attributes["DEFAULT"] != null)
+                if (v_CategoriesNode.Attributes[Constants.AttributeDefault] != null)
                 {
-                    v_CategoriesNode.Attributes["DEFAULT"].Value = p_Category.CategoryId;
+                    v_CategoriesNode.Attributes[Constants.AttributeDefault].Value = p_Category.CategoryId;
                 }
                 else
                 {
-                    XmlAttribute v_DefaultAttribute = m_Project.CreateAttribute("DEFAULT");
+                    XmlAttribute v_DefaultAttribute = m_Project.CreateAttribute(Constants.AttributeDefault);
                     v_DefaultAttribute.Value = p_Category.CategoryId;
                     v_CategoriesNode.Attributes.Append(v_DefaultAttribute);
                 }
@@ -467,12 +467,12 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             if (v_CategoryNode != null)
             {
                 //If node existin in memory but not in config file
-                if (v_CategoryNode.Attributes["ACTION"] != null)
+                if (v_CategoryNode.Attributes[Constants.AttributeAction] != null)
                 {
                     //Just update action to deleted
-                    if (v_CategoryNode.Attributes["ACTION"].Value == "UPDATED")
+                    if (v_CategoryNode.Attributes[Constants.AttributeAction].Value == Constants.ActionUpdated)
                     {
-                        v_CategoryNode.Attributes["ACTION"].Value = "DELETED";
+                        v_CategoryNode.Attributes[Constants.AttributeAction].Value = Constants.ActionDeleted;
                     }
                     else //Delete only in memory
                     {
@@ -503,21 +503,21 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                     //Generate a copy
                     if (v_CategoryNode == null)
                     {
-                        v_CategoryNode = CreateCategoryInNode(v_ParentNode, p_Category, "DELETED");
+                        v_CategoryNode = CreateCategoryInNode(v_ParentNode, p_Category, Constants.ActionDeleted);
                         // The root CATEGORIES takes the stub itself; a parent category files it in
                         // its own CATEGORIES, created when absent.
-                        if (v_ParentNode.Name == "CATEGORIES")
+                        if (v_ParentNode.Name == Constants.NodeCategories)
                         {
                             v_ParentNode.AppendChild(v_CategoryNode);
                             return;
                         }
-                        if (v_ParentNode.SelectSingleNode("CATEGORIES") == null)
+                        if (v_ParentNode.SelectSingleNode(Constants.NodeCategories) == null)
                         {
-                            XmlNode v_CategoriesNode = v_ParentNode.OwnerDocument.CreateElement("CATEGORIES");
+                            XmlNode v_CategoriesNode = v_ParentNode.OwnerDocument.CreateElement(Constants.NodeCategories);
                             v_ParentNode.AppendChild(v_CategoriesNode);
                         }
 
-                        v_ParentNode.SelectSingleNode("CATEGORIES").AppendChild(v_CategoryNode);
+                        v_ParentNode.SelectSingleNode(Constants.NodeCategories).AppendChild(v_CategoryNode);
                     }
                 }
             }
@@ -538,10 +538,10 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                 for (int i = 0; i < p_Document.ChildNodes.Count; i++)
                 {
                     XmlNode v_CategoryNode = p_Document.ChildNodes[i];
-                    if (v_CategoryNode.Name.ToUpper() == "CATEGORY")
+                    if (v_CategoryNode.Name.ToUpper() == Constants.NodeCategory)
                     {
                         // A CATEGORY node without an ID attribute throws here.
-                        if (v_CategoryNode.Attributes["ID"].Value == p_Id)
+                        if (v_CategoryNode.Attributes[Constants.AttributeId].Value == p_Id)
                         {
                             v_Result = v_CategoryNode;
                             break;
@@ -550,7 +550,7 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                         {
                             foreach (XmlNode v_CategoriesNode in v_CategoryNode.ChildNodes)
                             {
-                                if (v_CategoriesNode.Name.ToUpper() == "CATEGORIES")
+                                if (v_CategoriesNode.Name.ToUpper() == Constants.NodeCategories)
                                 {
                                     v_Result = FindCategoryNodeById(p_Id, v_CategoriesNode);
                                     if (v_Result != null)
