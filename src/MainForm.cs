@@ -147,9 +147,9 @@ namespace Priritia.DesktopSearch.RenbeVio
             //Opens the project passed in agrument
             foreach (string argument in System.Environment.GetCommandLineArgs())
             {
-                if (argument.StartsWith("-o"))
+                if (argument.StartsWith(Constants.OpenProjectCmdLineParam))
                 {
-                    OpenProject(argument.Remove(0, "-o".Length));
+                    OpenProject(argument.Remove(0, Constants.OpenProjectCmdLineParam.Length));
                     break;
                 }
             }
@@ -954,13 +954,13 @@ namespace Priritia.DesktopSearch.RenbeVio
 
             foreach (TreeNode node in this.tabTreeView.Nodes)
             {
-                if (node.Tag != null && node.Tag.ToString() == "tmp")
+                if (node.Tag != null && node.Tag.ToString() == Constants.AddCategoryTmpTag)
                 {
                     tmpNodes.Add(node);
                 }
                 foreach (TreeNode childNode in node.Nodes)
                 {
-                    if (childNode.Tag != null && childNode.Tag.ToString() == "tmp")
+                    if (childNode.Tag != null && childNode.Tag.ToString() == Constants.AddCategoryTmpTag)
                     {
                         tmpNodes.Add(childNode);
                     }
@@ -1452,7 +1452,7 @@ namespace Priritia.DesktopSearch.RenbeVio
             node.Text = m_ResourceManager.GetString("NewTabDefaultName");
             // "tmp" marks a tree node that no category backs yet. resetInputFields removes such
             // nodes, and btnAdd_Click treats the node's parent as the target group.
-            node.Tag = "tmp";
+            node.Tag = Constants.AddCategoryTmpTag;
 
             bool handled = false;
             if (this.tabTreeView.SelectedNode != null && this.tabTreeView.SelectedNode.Tag != null)
@@ -1489,7 +1489,7 @@ namespace Priritia.DesktopSearch.RenbeVio
 
             TreeNode node = new TreeNode();
             node.Text = m_ResourceManager.GetString("NewGroupDefaultName");
-            node.Tag = "tmp";
+            node.Tag = Constants.AddCategoryTmpTag;
             // Groups are always added at top level.
             this.tabTreeView.Nodes.Add(node);
             this.tabTreeView.SelectedNode = node;
@@ -1587,7 +1587,7 @@ namespace Priritia.DesktopSearch.RenbeVio
                 Category selectedCategory = null;
                 // When a placeholder is selected, its parent (if any) is the target group. A
                 // top-level placeholder has no parent, so the entry lands at top level.
-                if (tabTreeView.SelectedNode.Tag.ToString() == "tmp")
+                if (tabTreeView.SelectedNode.Tag.ToString() == Constants.AddCategoryTmpTag)
                 {
                     if (this.tabTreeView.SelectedNode.Parent != null && this.tabTreeView.SelectedNode.Parent.Tag != null)
                     {
@@ -2255,7 +2255,7 @@ namespace Priritia.DesktopSearch.RenbeVio
         {
             // FormatPath with true must end the folder in a separator, because the file name is
             // appended directly.
-            string v_HelpFile = FileUtils.FormatPath(AppDomain.CurrentDomain.BaseDirectory, true) + "Help.chm";
+            string v_HelpFile = FileUtils.FormatPath(AppDomain.CurrentDomain.BaseDirectory, true) + Constants.HelpFileName;
             // Mono cannot open a document itself, so there the desktop's opener is asked to.
             if (Environment.OSVersion.Platform == PlatformID.Unix)
             {
@@ -2302,12 +2302,12 @@ namespace Priritia.DesktopSearch.RenbeVio
 
                 try
                 {
-                    localKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Priritia\DesktopSearch2Corpo\Config\", false);
+                    localKey = Registry.CurrentUser.OpenSubKey(Constants.PriritiaLocalUserConfigKey, false);
                     if (localKey != null)
                     {
-                        if (localKey.GetValue("UserDataFolder") != null)
+                        if (localKey.GetValue(Constants.PriritiaUserDataFolderKeyName) != null)
                         {
-                            installFolder = localKey.GetValue("UserDataFolder").ToString();
+                            installFolder = localKey.GetValue(Constants.PriritiaUserDataFolderKeyName).ToString();
                         }
                     }
                 }
@@ -2328,7 +2328,7 @@ namespace Priritia.DesktopSearch.RenbeVio
                 {
                     // The fallback is a fixed subfolder under LocalApplicationData.
                     installFolder = FileUtils.FormatPath(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), true);
-                    installFolder += @"Priritia\DesktopSearch2Corpo\";
+                    installFolder += Constants.LocalApplicationDataCorpoFolder;
                 }
                 else
                 {
@@ -2340,7 +2340,7 @@ namespace Priritia.DesktopSearch.RenbeVio
                 if (Directory.Exists(installFolder))
                 {
                     // The cache subfolder is created on demand.
-                    installFolder += @"CustomConfigCache\";
+                    installFolder += Constants.CustomConfigCacheFolderName + "\\";
                     if (!Directory.Exists(installFolder))
                     {
                         Directory.CreateDirectory(installFolder);
@@ -2419,7 +2419,7 @@ namespace Priritia.DesktopSearch.RenbeVio
 
                     // The root element must be CONFIG. Otherwise the version and language checks
                     // are skipped and the current language is kept.
-                    XmlNode node = xmlDocument.SelectSingleNode("CONFIG");
+                    XmlNode node = xmlDocument.SelectSingleNode(Constants.NodeConfig);
                     if (node != null)
                     {
                         string projectSource;
@@ -2429,9 +2429,9 @@ namespace Priritia.DesktopSearch.RenbeVio
                         int applicationVersionValue;
                         int projectVersionValue;
 
-                        if (node.Attributes["PROJECTSOURCE"] != null)
+                        if (node.Attributes[Constants.AttributeProjectSourceLocation] != null)
                         {
-                            projectSource = node.Attributes["PROJECTSOURCE"].Value;
+                            projectSource = node.Attributes[Constants.AttributeProjectSourceLocation].Value;
 
                             if (Enum.IsDefined(typeof(eProjectSourceLocation), projectSource))
                             {
@@ -2440,11 +2440,11 @@ namespace Priritia.DesktopSearch.RenbeVio
                             }
                         }
 
-                        if (node.Attributes["VERSION"] != null)
+                        if (node.Attributes[Constants.AttributeProjectVersion] != null)
                         {
                             applicationVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString().Replace(".","");
                             
-                            projectVersion = node.Attributes["VERSION"].Value.Replace(".","");
+                            projectVersion = node.Attributes[Constants.AttributeProjectVersion].Value.Replace(".","");
 
                             applicationVersionValue = -1;
                             projectVersionValue = -1;
@@ -2456,7 +2456,7 @@ namespace Priritia.DesktopSearch.RenbeVio
                             {
                                 // A missing or unknown LANGUAGE falls back to English. The value
                                 // must match an enum member name exactly.
-                                string language = node.Attributes["LANGUAGE"].Value;
+                                string language = node.Attributes[Constants.AttributeProjectLanguage].Value;
                                 
                                 m_CurrentLanguage = (eBrandingLanguage)Enum.Parse(typeof(eBrandingLanguage), language);
                             }
@@ -2507,7 +2507,7 @@ namespace Priritia.DesktopSearch.RenbeVio
 
                     // The in-memory VERSION is restamped with this application's version in the
                     // same dotless form, so the next save records it.
-                    XmlAttribute versionAttribute = m_DesktopSearch.Project.ProjectXml.SelectSingleNode("CONFIG").Attributes["VERSION"];
+                    XmlAttribute versionAttribute = m_DesktopSearch.Project.ProjectXml.SelectSingleNode(Constants.NodeConfig).Attributes[Constants.AttributeProjectVersion];
                     if (versionAttribute != null)
                     {
                         versionAttribute.Value = Assembly.GetExecutingAssembly().GetName().Version.ToString().Replace(".", "");
@@ -2543,7 +2543,7 @@ namespace Priritia.DesktopSearch.RenbeVio
                     // The new project must exist before its version is stamped.
                     m_CurrentLanguage = eBrandingLanguage.English;
                     m_DesktopSearch.InitializeFromResources(m_CurrentLanguage);
-                    XmlAttribute versionAttribute = m_DesktopSearch.Project.ProjectXml.SelectSingleNode("CONFIG").Attributes["VERSION"];
+                    XmlAttribute versionAttribute = m_DesktopSearch.Project.ProjectXml.SelectSingleNode(Constants.NodeConfig).Attributes[Constants.AttributeProjectVersion];
                     if(versionAttribute != null)
                     {
                         versionAttribute.Value = Assembly.GetExecutingAssembly().GetName().Version.ToString().Replace(".", "");
