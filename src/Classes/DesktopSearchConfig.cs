@@ -810,21 +810,21 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
         public void UpdateNode(XmlNode p_Updated, XmlNode p_Base)
         {
             XmlNode node = null;
-            XmlNode le = null;
+            XmlNode baseChild = null;
             string id = p_Updated.Attributes[Constants.AttributeId].Value;
             // The node is looked for among direct children first, then one level down inside each
             // child's CATEGORIES. Deeper nodes are not found.
             node = p_Base.SelectSingleNode(String.Format("CATEGORY[@ID='{0}']", id));
             if (node == null)
             {
-                XmlNodeList le2 = p_Base.SelectNodes(Constants.NodeCategory);
-                foreach (XmlNode ct in le2)
+                XmlNodeList categoryNodes = p_Base.SelectNodes(Constants.NodeCategory);
+                foreach (XmlNode categoryNode in categoryNodes)
                 {
                     XmlNode cats = null;
 
-                    if (ct.SelectSingleNode(Constants.NodeCategories) != null)
+                    if (categoryNode.SelectSingleNode(Constants.NodeCategories) != null)
                     {
-                        cats = ct.SelectSingleNode(Constants.NodeCategories);
+                        cats = categoryNode.SelectSingleNode(Constants.NodeCategories);
                         node = cats.SelectSingleNode(String.Format("CATEGORY[@ID='{0}']", id));
                         if (node != null)
                             break;
@@ -848,24 +848,24 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             }
             else
             {
-                foreach (XmlNode las in p_Updated.ChildNodes)
+                foreach (XmlNode updatedChild in p_Updated.ChildNodes)
                 {
                     // PARAM elements are matched by their NAME attribute, and other children by
                     // element name. Matching elements are replaced wholesale.
-                    if (las.Name == Constants.NodeParam)
+                    if (updatedChild.Name == Constants.NodeParam)
                     {
-                        le = node.SelectSingleNode(String.Format("PARAM[@NAME='{0}']", las.Attributes[Constants.AttributeName].Value));
+                        baseChild = node.SelectSingleNode(String.Format("PARAM[@NAME='{0}']", updatedChild.Attributes[Constants.AttributeName].Value));
                     }
                     else
                     {
-                        le = node.SelectSingleNode(las.Name);
+                        baseChild = node.SelectSingleNode(updatedChild.Name);
                     }
 
-                    if (le != null)
+                    if (baseChild != null)
                     {
-                        if (le.Name != Constants.NodeCategories)
+                        if (baseChild.Name != Constants.NodeCategories)
                         {
-                            node.ReplaceChild(p_Base.OwnerDocument.ImportNode(las, true), le);
+                            node.ReplaceChild(p_Base.OwnerDocument.ImportNode(updatedChild, true), baseChild);
                         }
                         else
                         {
@@ -895,10 +895,10 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
 
                         }
                     }
-                    else if (las.Name == Constants.NodeCategories)
+                    else if (updatedChild.Name == Constants.NodeCategories)
                     {
                         // The children were moved here from elsewhere, where they are removed.
-                        foreach (XmlNode cat in las.SelectNodes(Constants.NodeCategory))
+                        foreach (XmlNode cat in updatedChild.SelectNodes(Constants.NodeCategory))
                         {
                             this.DeleteNodeById(cat.Attributes[Constants.AttributeId].Value, p_Base.OwnerDocument.DocumentElement);
                         }
@@ -917,9 +917,9 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
                     }
                     else
                     {
-                        XmlAttribute atra = node.OwnerDocument.CreateAttribute(a.Name);
-                        atra.Value = a.Value;
-                        node.Attributes.Append(atra);
+                        XmlAttribute attribute = node.OwnerDocument.CreateAttribute(a.Name);
+                        attribute.Value = a.Value;
+                        node.Attributes.Append(attribute);
                     }
                 }
 

@@ -137,13 +137,13 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
         /// Draws a 5-pixel-radius rounded border from (1,1), then fills a rectangle offset by one
         /// pixel and one pixel narrower and shorter.
         /// </summary>
-        public static void DrawRoundedRectangle(Graphics p_Graphics, Color p_BorderColoer, Color p_FillColor, int p_Width, int p_Height)
+        public static void DrawRoundedRectangle(Graphics p_Graphics, Color p_BorderColor, Color p_FillColor, int p_Width, int p_Height)
         {
             Rectangle v_RectBorder = new Rectangle(1, 1, p_Width, p_Height);
             // With width 50 the border spans x 1 to 51 and the fill spans x 2 to 51.
             Rectangle v_RectFill = new Rectangle(2, 2, p_Width - 1, p_Height - 1);
             GraphicsPath v_Border = RoundedRectangle(v_RectBorder, 5, RectangleCorners.All);
-            using (Pen v_Pen = new Pen(p_BorderColoer, 1))
+            using (Pen v_Pen = new Pen(p_BorderColor, 1))
             {
                 p_Graphics.DrawPath(v_Pen, v_Border);
             }
