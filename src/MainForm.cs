@@ -406,7 +406,7 @@ namespace Priritia.DesktopSearch.RenbeVio
             btnMoveToolbarSubItemDown.Image = BrandingResources.ButtonArrowDown;
 
             //Set imagelist used by sub categories list view
-            m_SubCategoriesImageList.ImageSize = new Size(16, 16);
+            m_SubCategoriesImageList.ImageSize = m_DeskbarIconSize;
             // The 32-bit depth keeps the icons' alpha channel.
             m_SubCategoriesImageList.ColorDepth = ColorDepth.Depth32Bit;
 

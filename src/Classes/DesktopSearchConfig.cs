@@ -527,15 +527,14 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             char chr;
             int iASCII;
             int i = 0;
-            string p_String2 = p_String;
             // Characters 32 to 126 pass through, except the apostrophe (39); every other character
             // becomes a placeholder that is turned into a numeric character reference after
             // saving. For example, 'é' (233) becomes "##translation##0233;" and then "&#0233;",
             // and '€' (8364) becomes "##translation##8364;" and then "&#8364;".
-            while (i < p_String2.Length)
+            while (i < p_String.Length)
             {
-                chr = p_String2[i];
-                iASCII = (int)(chr);
+                chr = p_String[i];
+                iASCII = chr;
                 // A plain "&#" cannot be written here, because XmlDocument would escape the '&'
                 // when saving. The placeholder contains no XML-special characters, so it survives
                 // Save unchanged.

@@ -26,7 +26,6 @@ namespace Priritia.DesktopSearch.RenbeVio.Classes
             {
                 // The bounds of the one measured range become the result size.
                 v_RectF = v_Regions[0].GetBounds(p_Graphics);
-                float v_Right = v_RectF.Right;
                 v_Size = v_RectF.Size;
             }
             foreach (Region v_Region in v_Regions)
